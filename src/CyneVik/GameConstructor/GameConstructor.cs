@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using CyneVik.Extensions;
+using CyneVik.GameExporter;
 
 namespace CyneVik.GameConstructor
 {
