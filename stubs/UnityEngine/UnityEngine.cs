@@ -13,7 +13,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		public string name { get; set; }
 		internal bool destroyed;
 
 		// Copies the original's GameObject with its components; returns the copy of the original.
