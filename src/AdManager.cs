@@ -82,9 +82,9 @@ public class AdManager : MonoBehaviour
 		rewardedVideoFinishedCallback = null;
 		rewardedVideoFailedCallback = null;
 
-		if (HasUnityVideo())
+		if (HasUnityRewardedVideo())
 		{
-			// If no video is ready, nothing is shown and nothing is reported.
+			// If no rewarded video is ready, nothing is shown and nothing is reported.
 			StartCoroutine(ShowUnityAdRewardedCoroutine());
 
 		}

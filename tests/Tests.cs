@@ -26,6 +26,7 @@ public class Tests
 		Debug.isDebugBuild = false;
 		Advertisement.result = ShowResult.Finished;
 		Advertisement.shown.Clear();
+		Advertisement.loading.Clear();
 		AdManager.Instance = null;
 		return new GameObject("AdManager").AddComponent<AdManager>();
 	}
@@ -97,6 +98,17 @@ public class Tests
 		ads.ShowVideoRewarded();
 		Assert.Equal(1, calls);
 		Assert.Equal(new[] { "rewardedVideo", "rewardedVideo", "video" }, Advertisement.shown);
+	}
+
+	[Fact]
+	public void RewardedAdWithoutCallbacksWaitsForNoRewardedVideoNotReady()
+	{
+		AdManager ads = NewAdManager();
+		Advertisement.loading.Add("rewardedVideo");
+		ads.ShowVideoRewarded();
+		Advertisement.loading.Clear();
+		Time.Advance(1);
+		Assert.Empty(Advertisement.shown);
 	}
 
 	[Fact]

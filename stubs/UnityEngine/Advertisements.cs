@@ -22,9 +22,10 @@ namespace UnityEngine.Advertisements
 		public static bool isInitialized;
 		public static string gameId;
 
-		// Stand-in only: the viewer's result, and the placements shown.
+		// Stand-in only: the viewer's result, the placements shown, and those not loaded yet.
 		public static ShowResult result = ShowResult.Finished;
 		public static readonly List<string> shown = new List<string>();
+		public static readonly List<string> loading = new List<string>();
 
 		public static void Initialize(string gameId)
 		{
@@ -40,7 +41,7 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady(string placementId)
 		{
-			return isInitialized;
+			return isInitialized && !loading.Contains(placementId);
 		}
 
 		public static void Show(string placementId)
