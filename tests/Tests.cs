@@ -55,7 +55,7 @@ public class Tests
 		ads.ShowMoreAppsOrAd();
 		ads.ShowVideoSkippableOrFull();
 		Assert.Equal(new[] { "video" }, Advertisement.shown);
-		Time.Advance(60);
+		Time.Advance(AdManager.delayFromLastAd);
 		ads.ShowVideoSkippableOrFull();
 		Assert.Equal(new[] { "video", "video" }, Advertisement.shown);
 	}
@@ -101,7 +101,7 @@ public class Tests
 	}
 
 	[Fact]
-	public void RewardedAdWithoutCallbacksWaitsForNoRewardedVideoNotReady()
+	public void RewardedAdWithoutCallbacksIsDroppedWhenRewardedVideoNotReady()
 	{
 		AdManager ads = NewAdManager();
 		Advertisement.loading.Add("rewardedVideo");
